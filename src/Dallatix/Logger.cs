@@ -1,0 +1,91 @@
+namespace Dallatix {
+  using System;
+  using System.IO;
+  using System.Windows.Forms;
+
+
+ public abstract class Logger {
+
+
+    public abstract void Write(String Text);
+
+
+    public abstract void WriteLine(String Text);
+
+
+    public void WriteStream(StreamReader sr) {
+      while (!sr.EndOfStream) {
+        WriteLine(sr.ReadLine());
+      }
+    }
+
+
+  }
+
+
+
+  internal class ThreadSaveListBox {
+
+
+    private ListBox listBox;
+
+
+    public ThreadSaveListBox(ListBox listBox) {
+      this.listBox = listBox;
+    }
+
+
+    public void Clear() {
+      if (listBox.InvokeRequired) {
+        listBox.Invoke(new Action(() => { Clear(); }));
+        return;
+      }
+      listBox.Items.Clear();
+    }
+
+
+    public void AddItem(String Item) {
+      if (listBox.InvokeRequired) {
+        listBox.Invoke(new Action<String>((s) => { AddItem(s); }), Item);
+        return;
+      }      
+      listBox.Items.Add(Item);
+    }
+
+
+    public void SetItem(int Index, String Item) {
+      if (listBox.InvokeRequired) {
+        listBox.Invoke(new Action<int, String>((i,s) => { SetItem(i,s); }), Index, Item);
+        return;
+      }
+      listBox.Items[Index] = Item;
+    }
+
+
+    public void RemoveAt(int Index) {
+      if (listBox.InvokeRequired) {
+        listBox.Invoke(new Action<int>((i) => { RemoveAt(i); }), Index);
+        return;
+      }
+      listBox.Items.RemoveAt(Index);
+    }
+
+
+    public int GetItemCount() {
+      return listBox.Items.Count;
+    }
+
+
+    public void SetSelectedIndex(int Index) {
+      if (listBox.InvokeRequired) {
+        listBox.Invoke(new Action<int>((i) => { SetSelectedIndex(i); }), Index);
+        return;
+      }
+      listBox.SelectedIndex = Index;
+    }
+
+
+  }
+
+
+}
