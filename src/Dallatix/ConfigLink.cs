@@ -36,7 +36,7 @@ namespace Dallatix {
         /// <summary>
         /// Indexing with a PortIndex outside 0..6 throws.
         /// </summary>
-        public PortIndex this[PortIndex From] {
+        public PortIndex this[int From] {
             get {
                 return Links[(int)From].To;
             }

@@ -88,4 +88,53 @@ namespace Dallatix {
   }
 
 
+
+  public class ListBoxLogger : Logger {
+
+
+    private ThreadSaveListBox listBox;
+    private String Line;
+    // Index of the open line, -1 while none is open.
+    private int LineIndex;
+
+
+    public ListBoxLogger(ListBox listBox) {
+      this.listBox = new ThreadSaveListBox(listBox);
+      LineIndex = -1;
+    }
+
+
+    public override void Write(String Text) {
+      if (LineIndex < 0) {
+        Line = Text;
+        LineIndex = listBox.GetItemCount();
+        listBox.AddItem(Line);
+      } else {
+        Line += Text;
+        listBox.SetItem(LineIndex, Line);
+      }
+      listBox.SetSelectedIndex(LineIndex);
+    }
+
+
+    public override void WriteLine(String Text) {
+      Write(Text);
+      LineIndex = -1;
+    }
+
+
+    public void NewLine() {
+      WriteLine("");
+    }
+
+
+    public void Clear() {
+      LineIndex = -1;
+      listBox.Clear();
+    }
+
+
+  }
+
+
 }

@@ -17,12 +17,14 @@ namespace Dallatix {
 
         public UDPPort() {
             // Sends go to the broadcast address on the setup port, so the destination MAC in the
-            // header selects the device.
+            // header selects the device. TCCONFIG_SETUP_ADDRESS, when set, replaces the broadcast
+            // address.
             UDPSocket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
             UDPSocket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Broadcast, 1);
             UDPSocket.Bind(new IPEndPoint(IPAddress.Any, UDP_SETUP_PORT));
 
-            TXEndPoint = new IPEndPoint(IPAddress.Broadcast, UDP_SETUP_PORT);
+            string SetupAddress = Environment.GetEnvironmentVariable("TCCONFIG_SETUP_ADDRESS");
+            TXEndPoint = new IPEndPoint(SetupAddress == null ? IPAddress.Broadcast : IPAddress.Parse(SetupAddress), UDP_SETUP_PORT);
 
             RXQueue = new Queue<Message>();
 

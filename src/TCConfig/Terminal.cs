@@ -37,10 +37,10 @@ namespace TCConfig {
                 // Client
                 Socket Socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
 
+                Log.Write("Connecting to " + IPAddress + ":" + Port + ": ");
                 // The result goes to OnConnectToClient; a failed connect writes nothing after this
                 // line.
                 Socket.BeginConnect(IPAddress, Port, new AsyncCallback(OnConnectToClient), Socket);
-                Log.Write("Connecting to " + IPAddress + ":" + Port + ": ");
             }
         }
 
