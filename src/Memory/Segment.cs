@@ -91,7 +91,7 @@ namespace Memory
 				if (Address >= Blocks[index].StartAddress && Address < Blocks[index].StartAddress + Blocks[index].Data.Count) {
 					// Keeps only the low BitsPerWord bits: with 12 bits, 0x1234 is stored as
 					// 0x234.
-					Blocks[index].Data[(int)(Address - Blocks[index].StartAddress)] = Value & ~(uint.MaxValue << BitsPerWord);
+					Blocks[index].Data[(int)(Address - Blocks[index].StartAddress)] = Value & (uint.MaxValue >> (32 - BitsPerWord));
 					return;
 				}
 				// A block ending just before Address takes the word as an append, so no new block
@@ -105,7 +105,7 @@ namespace Memory
 				}
 				Blocks.Insert(index, new Block(Address));
 			}
-			Blocks[index].Data.Add(Value & ~(uint.MaxValue << BitsPerWord));
+			Blocks[index].Data.Add(Value & (uint.MaxValue >> (32 - BitsPerWord)));
 			// Only the next block is checked, since blocks are sorted.
 			if (index < Blocks.Count - 1 && Blocks[index + 1].StartAddress == Address + 1) {
 				Blocks[index].Data.AddRange(Blocks[index + 1].Data);
@@ -134,7 +134,7 @@ namespace Memory
 				}
 				Blocks.Insert(index, new Block(Address));
 			}
-			Blocks[index].Data.Add(Value & ~(uint.MaxValue << BitsPerWord));
+			Blocks[index].Data.Add(Value & (uint.MaxValue >> (32 - BitsPerWord)));
 			if (index < Blocks.Count - 1 && Blocks[index + 1].StartAddress == Address + 1) {
 				Blocks[index].Data.AddRange(Blocks[index + 1].Data);
 				Blocks.RemoveAt(index + 1);

@@ -84,6 +84,12 @@ namespace TCConfig.Tests
             Assert.Equal(5u, Segment.GetValue(0x12));
             Assert.Throws<Memory.MemoryException>(() => Segment.AddValue(0x12, 6));
             Assert.Throws<Memory.MemoryException>(() => Segment.SetValue(0x100, 6));
+
+            // A word keeps its low BitsPerWord bits, all of them at 32.
+            Memory.Segment Wide = new Memory.Segment("wide", 0, 0xF, 32);
+            Wide.SetValue(0, 0xDEADBEEF);
+            Wide.AddValue(1, 0x80000001);
+            Assert.Equal(new uint[] { 0xDEADBEEF, 0x80000001 }, Wide.Blocks[0].Data);
         }
 
         [Fact]

@@ -10,6 +10,15 @@ namespace TCConfig.Tests
 {
     public class TerminalTests
     {
+        static TerminalTests()
+        {
+            // Without a sound card each of FormTerminal's beeps holds a pool thread for seconds,
+            // which delays every socket callback; ALSA's null device takes them at once.
+            string Config = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "tcconfig-alsa.conf");
+            System.IO.File.WriteAllText(Config, "pcm.!default { type null }\n");
+            Environment.SetEnvironmentVariable("ALSA_CONFIG_PATH", Config);
+        }
+
         // Socket callbacks reach the list box through Invoke, so the test thread pumps messages
         // until the terminal has written what the test waits for.
         static string[] Pump(ListBox Box, Func<bool> Done)
