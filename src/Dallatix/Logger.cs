@@ -92,6 +92,7 @@ namespace Dallatix {
   public class ListBoxLogger : Logger {
 
 
+    private ListBox Box;
     private ThreadSaveListBox listBox;
     private String Line;
     // Index of the open line, -1 while none is open.
@@ -99,12 +100,19 @@ namespace Dallatix {
 
 
     public ListBoxLogger(ListBox listBox) {
+      Box = listBox;
       this.listBox = new ThreadSaveListBox(listBox);
       LineIndex = -1;
     }
 
 
-    public override void Write(String Text) {
+    // The open line is shared by every thread that logs, so it only changes on the list box's
+    // thread.
+    private void Add(String Text, bool EndLine) {
+      if (Box.InvokeRequired) {
+        Box.Invoke(new Action<String, bool>(Add), Text, EndLine);
+        return;
+      }
       if (LineIndex < 0) {
         Line = Text;
         LineIndex = listBox.GetItemCount();
@@ -114,12 +122,19 @@ namespace Dallatix {
         listBox.SetItem(LineIndex, Line);
       }
       listBox.SetSelectedIndex(LineIndex);
+      if (EndLine) {
+        LineIndex = -1;
+      }
+    }
+
+
+    public override void Write(String Text) {
+      Add(Text, false);
     }
 
 
     public override void WriteLine(String Text) {
-      Write(Text);
-      LineIndex = -1;
+      Add(Text, true);
     }
 
 

@@ -326,7 +326,7 @@ namespace TCConfig
             // 
             this.eipAddress.Location = new System.Drawing.Point(130, 71);
             this.eipAddress.Name = "eipAddress";
-            this.eipAddress.Size = new System.Drawing.Size(158, 20);
+            this.eipAddress.Size = new System.Drawing.Size(186, 20);
             this.eipAddress.TabIndex = 6;
             // 
             // lNetmask
@@ -341,7 +341,7 @@ namespace TCConfig
             // 
             this.eipNetmask.Location = new System.Drawing.Point(130, 97);
             this.eipNetmask.Name = "eipNetmask";
-            this.eipNetmask.Size = new System.Drawing.Size(158, 20);
+            this.eipNetmask.Size = new System.Drawing.Size(186, 20);
             this.eipNetmask.TabIndex = 8;
             // 
             // lGateway
@@ -356,7 +356,7 @@ namespace TCConfig
             // 
             this.eipGateway.Location = new System.Drawing.Point(130, 123);
             this.eipGateway.Name = "eipGateway";
-            this.eipGateway.Size = new System.Drawing.Size(158, 20);
+            this.eipGateway.Size = new System.Drawing.Size(186, 20);
             this.eipGateway.TabIndex = 10;
             // 
             // gbLinks
@@ -562,7 +562,7 @@ namespace TCConfig
             // 
             this.eipClientV24RemoteIPAddress.Location = new System.Drawing.Point(130, 45);
             this.eipClientV24RemoteIPAddress.Name = "eipClientV24RemoteIPAddress";
-            this.eipClientV24RemoteIPAddress.Size = new System.Drawing.Size(158, 20);
+            this.eipClientV24RemoteIPAddress.Size = new System.Drawing.Size(186, 20);
             this.eipClientV24RemoteIPAddress.TabIndex = 30;
             // 
             // lClientV24RemoteIPPort
@@ -862,7 +862,7 @@ namespace TCConfig
             // 
             this.eipClientUSBRemoteIPAddress.Location = new System.Drawing.Point(130, 45);
             this.eipClientUSBRemoteIPAddress.Name = "eipClientUSBRemoteIPAddress";
-            this.eipClientUSBRemoteIPAddress.Size = new System.Drawing.Size(158, 20);
+            this.eipClientUSBRemoteIPAddress.Size = new System.Drawing.Size(186, 20);
             this.eipClientUSBRemoteIPAddress.TabIndex = 58;
             // 
             // lClientUSBRemoteIPPort
