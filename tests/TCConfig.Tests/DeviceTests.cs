@@ -5,6 +5,9 @@ using System.IO;
 using System.Threading;
 using Xunit;
 
+// Some tests set environment variables, which is not safe while other threads read them.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace TCConfig.Tests
 {
     /// <summary>
