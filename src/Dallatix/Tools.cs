@@ -84,8 +84,8 @@ namespace Dallatix {
 			for (uint Addr = Image.Code.StartAddress; Addr <= Image.Code.EndAddress; Addr += 512) {
 				Boolean BlockFound = false;
 				for (uint i = 0; i < 512; i++) {
-					uint Byte = 0xFF;
-					if (Image.Code.GetValue(Addr + i, out Byte)) {
+					uint Byte = Image.Code.GetValueDefault(Addr + i, 0xFF);
+					if (Image.Code.TestValue(Addr + i)) {
 						BlockFound = true;
 					}
 					BlockData[i] = (byte)Byte;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using Xunit;
 
@@ -183,7 +184,7 @@ namespace TCConfig.Tests
         [Fact]
         public void FirmwareIsWrittenThroughTheBootLoaderWhenCompatible()
         {
-            byte[] Code = new byte[1024];
+            byte[] Code = new byte[1000];
             new Random(1).NextBytes(Code);
             Dallatix.ListBoxLogger Log = new Dallatix.ListBoxLogger(new System.Windows.Forms.ListBox());
             Dallatix.Programmer Programmer = Fixture.LoggedIn(Fixture.Current);
@@ -197,7 +198,8 @@ namespace TCConfig.Tests
             byte[] Flash = new byte[1024];
             Programmer.ReadFlash(0x400, 512).CopyTo(Flash, 0);
             Programmer.ReadFlash(0x600, 512).CopyTo(Flash, 512);
-            Assert.Equal(Code, Flash);
+            Assert.Equal(Code, Flash.Take(Code.Length));
+            Assert.All(Flash.Skip(Code.Length), Byte => Assert.Equal(0xFF, Byte));
             Assert.Equal(0xFF, Programmer.ReadEEPROM(126));
 
             Programmer.Conn.Connect();

@@ -14,9 +14,7 @@ namespace TCConfig.Tests
         {
             // Without a sound card each of FormTerminal's beeps holds a pool thread for seconds,
             // which delays every socket callback; ALSA's null device takes them at once.
-            string Config = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "tcconfig-alsa.conf");
-            System.IO.File.WriteAllText(Config, "pcm.!default { type null }\n");
-            Environment.SetEnvironmentVariable("ALSA_CONFIG_PATH", Config);
+            Environment.SetEnvironmentVariable("ALSA_CONFIG_PATH", System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "alsa-null.conf"));
         }
 
         // Socket callbacks reach the list box through Invoke, so the test thread pumps messages
