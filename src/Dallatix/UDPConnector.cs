@@ -28,10 +28,10 @@ namespace Dallatix {
 				Port.TX(RemoteMACAddress, (byte)(0xC0 + NextMessage), TXTele.RequestCode, TXTele.CopyFrom(0, TXTele.Count));
 				for (int wait = 200; wait > 0; wait--) {
 					Thread.Sleep(10);
-					if (Port.RXQueue.Count == 0) {
+					Message msg;
+					if (!Port.RXQueue.TryDequeue(out msg)) {
 						continue;
 					}
-					Message msg = Port.RXQueue.Dequeue();
 					if ((msg.Flags & 0x40) == 0) {
 						continue;
 					}
@@ -70,10 +70,10 @@ namespace Dallatix {
 				Port.TX(RemoteMACAddress, 0xC0, 0x00, RNDNumber);
 				for (int wait = 200; wait > 0; wait--) {
 					Thread.Sleep(10);
-					if (Port.RXQueue.Count == 0) {
+					Message msg;
+					if (!Port.RXQueue.TryDequeue(out msg)) {
 						continue;
 					}
-					Message msg = Port.RXQueue.Dequeue();
 					if ((msg.Flags & 0x40) == 0) {
 						continue;
 					}

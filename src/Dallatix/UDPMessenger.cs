@@ -24,8 +24,8 @@ namespace Dallatix {
 
 
 		public Telegram RX() {
-			while(Port.RXQueue.Count > 0) {
-				Message msg = Port.RXQueue.Dequeue();
+			Message msg;
+			while(Port.RXQueue.TryDequeue(out msg)) {
 				if ((msg.Flags & 0x40) != 0) {
 					continue;
 				}

@@ -1,7 +1,7 @@
 using System;
 using System.Net;
 using System.Net.Sockets;
-using System.Collections.Generic;
+using System.Collections.Concurrent;
 
 namespace Dallatix {
     public class UDPPort {
@@ -13,7 +13,7 @@ namespace Dallatix {
         private AsyncCallback RXCallback;
 
         private byte[] RXBuffer;
-        public Queue<Message> RXQueue;
+        public ConcurrentQueue<Message> RXQueue;
 
         public UDPPort() {
             // Sends go to the broadcast address on the setup port, so the destination MAC in the
@@ -26,7 +26,7 @@ namespace Dallatix {
             string SetupAddress = Environment.GetEnvironmentVariable("TCCONFIG_SETUP_ADDRESS");
             TXEndPoint = new IPEndPoint(SetupAddress == null ? IPAddress.Broadcast : IPAddress.Parse(SetupAddress), UDP_SETUP_PORT);
 
-            RXQueue = new Queue<Message>();
+            RXQueue = new ConcurrentQueue<Message>();
 
             // A datagram is read into 550 bytes, which caps the data at 531 bytes.
             RXBuffer = new byte[550];

@@ -20,29 +20,35 @@ namespace Memory
 		{
 			FileStream fs = new FileStream(FileName, FileMode.Open);
 			BinReader br = new BinReader(fs);
-			if (br.Read16() != 0xAFFE) throw new ApplicationException("illegal file header");
-			if (br.Read16() != 0x0300) throw new ApplicationException("unknown file format");
-			int n = (int)br.Read32();
-			// Replaced only after both header checks pass, so a bad header leaves the current
-			// segments untouched.
-			Segments = new SegmentList();
-			for (int i = 0; i < n; i++) {
-				Segments.Add(new Segment(br));
+			try {
+				if (br.Read16() != 0xAFFE) throw new ApplicationException("illegal file header");
+				if (br.Read16() != 0x0300) throw new ApplicationException("unknown file format");
+				int n = (int)br.Read32();
+				// Replaced only after both header checks pass, so a bad header leaves the current
+				// segments untouched.
+				Segments = new SegmentList();
+				for (int i = 0; i < n; i++) {
+					Segments.Add(new Segment(br));
+				}
+			} finally {
+				br.Close();
 			}
-			br.Close();
 		}
 
 		public void Save(string FileName)
 		{
 			FileStream fs = new FileStream(FileName, FileMode.Create);
 			BinWriter bw = new BinWriter(fs);
-			bw.Write16(0xAFFE);
-			bw.Write16(0x0300);
-			bw.Write32((uint)Segments.Count);
-			for (int i = 0; i < Segments.Count; i++) {
-				Segments[i].Save(bw);
+			try {
+				bw.Write16(0xAFFE);
+				bw.Write16(0x0300);
+				bw.Write32((uint)Segments.Count);
+				for (int i = 0; i < Segments.Count; i++) {
+					Segments[i].Save(bw);
+				}
+			} finally {
+				bw.Close();
 			}
-			bw.Close();
 		}
 
 		public void Dump1(System.IO.StreamWriter sw)

@@ -442,43 +442,47 @@ namespace Memory
 			// Bytes per word: 12 bits take 2 bytes.
 			int len = (BitsPerWord + 7) / 8;
 			System.IO.StreamReader sr = new System.IO.StreamReader(FileName);
-			string line = sr.ReadLine();
-			if (line == null) throw new ApplicationException("unexpected end of file");
-			int linenr = 1;
-			int type;
-			byte[] data;
-			ScanLine(line, out type, out data);
-			if (type != 0) throw new ApplicationException("S0-record expected at the beginning");
-			int addrcount = 0;
-			do {
-				line = sr.ReadLine();
-				if (line == null) break;
-				linenr++;
-				int addrlen;
+			try {
+				string line = sr.ReadLine();
+				if (line == null) throw new ApplicationException("unexpected end of file");
+				int linenr = 1;
+				int type;
+				byte[] data;
 				ScanLine(line, out type, out data);
-				if (type == 1) addrlen = 2;
-				else if (type == 2) addrlen = 3;
-				else if (type == 3) addrlen = 4;
-				else break;
-				if (data.Length < addrlen) throw new ApplicationException("invalid data");
-				addrcount++;
-				// Record addresses count bytes, so they are divided into word addresses: byte
-				// 0x100 with 2-byte words is word 0x80.
-				uint addr = ScanValueBigEndian(data, 0, addrlen) / (uint)len;
-				int index = addrlen;
-				while (index < data.Length) {
-					// AddValue throws if two records write the same word.
-					AddValue(addr, ScanValue(data, index, len, bo));
-					addr++;
-					index += len;
+				if (type != 0) throw new ApplicationException("S0-record expected at the beginning");
+				int addrcount = 0;
+				do {
+					line = sr.ReadLine();
+					if (line == null) break;
+					linenr++;
+					int addrlen;
+					ScanLine(line, out type, out data);
+					if (type == 1) addrlen = 2;
+					else if (type == 2) addrlen = 3;
+					else if (type == 3) addrlen = 4;
+					else break;
+					if (data.Length < addrlen) throw new ApplicationException("invalid data");
+					addrcount++;
+					// Record addresses count bytes, so they are divided into word addresses: byte
+					// 0x100 with 2-byte words is word 0x80.
+					uint addr = ScanValueBigEndian(data, 0, addrlen) / (uint)len;
+					int index = addrlen;
+					while (index + len <= data.Length) {
+						// AddValue throws if two records write the same word.
+						AddValue(addr, ScanValue(data, index, len, bo));
+						addr++;
+						index += len;
+					}
+					// Payload length must be a whole number of words.
+					if (index != data.Length) throw new ApplicationException("invalid alignment data records");
+				} while (true);
+				if (line == null) throw new ApplicationException("unexpected end of file");
+				if (type == 5) {
+					if (data.Length != 2) throw new ApplicationException("invalid S5-record");
+					if (addrcount != ScanValueBigEndian(data, 0, 2)) throw new ApplicationException("S5-record contains wrong count");
 				}
-				// Payload length must be a whole number of words.
-				if (index != data.Length) throw new ApplicationException("invalid alignment data records");
-			} while (true);
-			if (line == null) throw new ApplicationException("unexpected end of file");
-			if (type == 5) {
-				if (data.Length != 2) throw new ApplicationException("invalid S5-record");
-				if (addrcount != ScanValueBigEndian(data, 0, 2)) throw new ApplicationException("S5-record contains wrong count");
+			} finally {
+				sr.Close();
 			}
 		}
 	}

@@ -64,7 +64,7 @@ namespace TCConfig
 		{
 			Item.SubItems.Clear();
 
-			// Telegrams shorter than 13 bytes are not parsed; the row shows only "Invalid".
+			// Telegrams shorter than 13 bytes are not parsed; the item gets only the text "Invalid".
 			if (Data.Length<13) 
 			{
 				Item.Text       = "Invalid";
@@ -173,6 +173,8 @@ namespace TCConfig
 				{
 					ListViewItem Item = new ListViewItem();
 					UpdateItem(Item,Telegram.Data);
+					// An invalid answer has no MAC column to be found or listed by.
+					if (Item.SubItems.Count<3) break;
 					// Devices answer every broadcast, so a known MAC refreshes its existing row
 					// instead of adding a duplicate.
 					ListViewItem OldItem = FindItem(Item.SubItems[2].Text);
@@ -283,7 +285,7 @@ namespace TCConfig
 
 		void Search()
 		{
-			if (SearchTicks==0) return;
+			if ((SearchTicks==0) || (BroadcastMessenger==null)) return;
 
 			BroadcastMessenger.TX(new Dallatix.Telegram(1));
 
@@ -369,13 +371,14 @@ namespace TCConfig
 				Dallatix.BitStreamWriter Writer         = new Dallatix.BitStreamWriter();
 				TCPConvConfig.Serialize(Writer);
 				Byte[] Data     = Writer.GetData();
-				// The row and its Tag are rebuilt from the edited configuration before it is sent.
-				UpdateItem(Item, Data);
 				
 				Log.Write("Writing new configuration: ");
 				Dallatix.Programmer Programmer = new Dallatix.Programmer(new Dallatix.UDPConnector(Port,TCPConvConfig.Device.MACAddress));
 				Programmer.Conn.Connect();
 				Programmer.SetConfig(Data);
+				// The row and its Tag are rebuilt from the edited configuration once the device
+				// has taken it.
+				UpdateItem(Item, Data);
 				Log.WriteLine("OK");
 
 			}

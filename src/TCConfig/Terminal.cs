@@ -49,7 +49,12 @@ namespace TCConfig {
                 ((Socket)ar.AsyncState).EndConnect(ar);
                 SystemSounds.Beep.Play();
                 Log.WriteLine("OK");
-                Connections.Add(new Connection((Socket)ar.AsyncState, this));
+                // The connection starts receiving before the list is locked, since its log lines
+                // wait for the UI thread.
+                Connection Client = new Connection((Socket)ar.AsyncState, this);
+                lock (Connections) {
+                    Connections.Add(Client);
+                }
             } catch (Exception) {
             }
         }
@@ -63,7 +68,10 @@ namespace TCConfig {
                 SystemSounds.Beep.Play();
                 Socket Socket = ListenSocket.EndAccept(ar);
                 Log.WriteLine("Connect by client " + Socket.RemoteEndPoint.ToString());
-                Connections.Add(new Connection(Socket, this));
+                Connection Client = new Connection(Socket, this);
+                lock (Connections) {
+                    Connections.Add(Client);
+                }
                 // The next accept is armed only after this client is registered, so clients are
                 // taken one at a time.
                 ListenSocket.BeginAccept(new AsyncCallback(OnConnectByClient), ListenSocket);
@@ -76,9 +84,11 @@ namespace TCConfig {
             if (ListenSocket != null) {
                 ListenSocket.Close();
             }
-            while (Connections.Count > 0) {
-                Connections[0].Close();
-                Connections.RemoveAt(0);
+            lock (Connections) {
+                while (Connections.Count > 0) {
+                    Connections[0].Close();
+                    Connections.RemoveAt(0);
+                }
             }
         }
 
@@ -93,9 +103,18 @@ namespace TCConfig {
         private void lbTerminal_KeyPress(object sender, KeyPressEventArgs e) {
             UTF8Encoding Encoding = new UTF8Encoding();
             byte[] EncodedKey = Encoding.GetBytes(e.KeyChar.ToString());
-            foreach (Connection c in Connections) {
-                if ((c != null) && (c.Socket != null) && (c.Socket.Connected)) {
-                    c.Socket.Send(EncodedKey);
+            lock (Connections) {
+                foreach (Connection c in Connections) {
+                    // The receive thread may close the connection at any time, so its socket is
+                    // read once, and a send that fails is logged.
+                    Socket Socket = (c != null) ? c.Socket : null;
+                    if ((Socket != null) && (Socket.Connected)) {
+                        try {
+                            Socket.Send(EncodedKey);
+                        } catch (Exception ex) {
+                            Log.WriteLine("Error: " + ex.Message);
+                        }
+                    }
                 }
             }
             e.Handled = true;
@@ -122,9 +141,9 @@ namespace TCConfig {
                 try {
                     if (Socket != null) {
                         if (Socket.Connected) {
+                            Socket.Shutdown(SocketShutdown.Both);
                             Socket.Disconnect(false);
                         }
-                        Socket.Shutdown(SocketShutdown.Both);
                         Socket.Close();
                         // Null marks the connection as closed. A second Close and any pending
                         // OnReceive then do nothing.

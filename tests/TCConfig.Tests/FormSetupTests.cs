@@ -6,7 +6,7 @@ namespace TCConfig.Tests
 {
     public class FormSetupTests
     {
-        static T Find<T>(Control Parent, string Name) where T : Control
+        internal static T Find<T>(Control Parent, string Name) where T : Control
         {
             return (T)Parent.Controls.Find(Name, true)[0];
         }

@@ -26,7 +26,8 @@ namespace TCConfig.Tests
         public void LoadReadsSRecordsIntoWordsAndChecksChecksums()
         {
             Memory.Segment Segment = new Memory.Segment("code", 0, 0xFF, 16);
-            Segment.Load(TempFile("S00600004844521B", "S107001001020304DE", "S5030001FB", "S9030000FC"), Memory.ByteOrder.LITTLEENDIAN);
+            string FileName = TempFile("S00600004844521B", "S107001001020304DE", "S5030001FB", "S9030000FC");
+            Segment.Load(FileName, Memory.ByteOrder.LITTLEENDIAN);
 
             // Byte address 0x10 holds word 8; each word is two bytes, low byte first.
             Assert.Equal(0x0201u, Segment.GetValue(8));
@@ -34,8 +35,13 @@ namespace TCConfig.Tests
             Assert.Equal(2, Segment.CountWords());
 
             Memory.Segment Bad = new Memory.Segment("code", 0, 0xFF, 16);
-            Exception Error = Assert.Throws<ApplicationException>(() => Bad.Load(TempFile("S00600004844521B", "S107001001020304DF", "S9030000FC"), Memory.ByteOrder.LITTLEENDIAN));
+            string BadFile = TempFile("S00600004844521B", "S107001001020304DF", "S9030000FC");
+            Exception Error = Assert.Throws<ApplicationException>(() => Bad.Load(BadFile, Memory.ByteOrder.LITTLEENDIAN));
             Assert.Equal("invalid checksum", Error.Message);
+
+            // Loading closes the file whether it succeeds or not, so it can be written again.
+            File.WriteAllText(FileName, "");
+            File.WriteAllText(BadFile, "");
         }
 
         [Fact]
