@@ -82,7 +82,7 @@ namespace Dallatix {
         }
 
         public UInt32 ReadUInt32() {
-            return (UInt32)ReadBits(32);
+            return ReadBits(32);
         }
 
         public Int32 ReadInt(int BitCnt) {

@@ -34,14 +34,14 @@ namespace Dallatix {
         }
 
         /// <summary>
-        /// Indexing with a PortIndex outside 0..6 throws.
+        /// An index outside 0..6 throws.
         /// </summary>
         public PortIndex this[int From] {
             get {
-                return Links[(int)From].To;
+                return Links[From].To;
             }
             set {
-                Links[(int)From].To = value;
+                Links[From].To = value;
             }
         }
     }

@@ -61,33 +61,33 @@ namespace Dallatix {
 
 		public Telegram(byte Command) {
 			RequestCode = Command;
-			ResultCode = 0x00;
+			ResultCode = Message.ResultCodes.NOERROR;
 			Data = new byte[0];
 		}
 
 		public Telegram(byte Command, byte[] Data) {
 			RequestCode = Command;
-			ResultCode = 0x00;
+			ResultCode = Message.ResultCodes.NOERROR;
 			this.Data = Data;
 			Count = Data.Length;
 		}
 
 		public Telegram(byte Command, UInt32 Address) {
 			RequestCode = Command;
-			ResultCode = 0x00;
+			ResultCode = Message.ResultCodes.NOERROR;
 			AddUInt32(Address);
 		}
 
 		public Telegram(byte Command, UInt32 Address, byte Value) {
 			RequestCode = Command;
-			ResultCode = 0x00;
+			ResultCode = Message.ResultCodes.NOERROR;
 			AddUInt32(Address);
 			AddByte(Value);
 		}
 
 		public Telegram(byte Command, UInt32 Address, byte Value1, byte Value2) {
 			RequestCode = Command;
-			ResultCode = 0x00;
+			ResultCode = Message.ResultCodes.NOERROR;
 			AddUInt32(Address);
 			AddByte(Value1);
 			AddByte(Value2);
@@ -95,7 +95,7 @@ namespace Dallatix {
 
 		public Telegram(byte Command, UInt32 Address, byte[] Payload) {
 			RequestCode = Command;
-			ResultCode = 0x00;
+			ResultCode = Message.ResultCodes.NOERROR;
 			AddUInt32(Address);
 			AddBytes(Payload);
 		}

@@ -44,7 +44,7 @@ namespace Dallatix {
             if ((Data.Length >= Message.HeaderSize) && 
                 (Tools.CompareBytes(Data, 0, Message.MagicHeader, 0, Message.MagicHeader.Length)) 
                 && ((Data[16] & 128) == 0)) {
-                RXQueue.Enqueue(new Message(new MACAddress(Tools.CopyBytesFromArray(Data, 4, 6)), new MACAddress(Tools.CopyBytesFromArray(Data, 10, 6)), Data[16], Data[17], Data[18], Tools.CopyBytesFromArray(Data, 19, Data.Length - 19)));
+                RXQueue.Enqueue(new Message(new MACAddress(Tools.CopyBytesFromArray(Data, 4, 6)), new MACAddress(Tools.CopyBytesFromArray(Data, 10, 6)), Data[16], Data[17], Data[18], Tools.CopyBytesFromArray(Data, Message.HeaderSize, Data.Length - Message.HeaderSize)));
             }
             UDPSocket.BeginReceive(RXBuffer, 0, RXBuffer.Length, SocketFlags.None, RXCallback, null);
         }
@@ -63,7 +63,7 @@ namespace Dallatix {
             TXBuffer[16] = Flags;
             TXBuffer[17] = RequestCode;
             TXBuffer[18] = 0;
-            Data.CopyTo(TXBuffer, 19);
+            Data.CopyTo(TXBuffer, Message.HeaderSize);
             UDPSocket.SendTo(TXBuffer, TXEndPoint);
         }
     }
