@@ -77,10 +77,10 @@ namespace TCConfig
 			String DeviceTypeName     = "Unknown";
 			switch (DevInfo.DeviceType)
 			{
-			case 1 : DeviceTypeName = "Testboard"; break;
-			case 2 : DeviceTypeName = "ITC-Controller HTS"; break;
-			case 3 : DeviceTypeName = "TCPConv"; break;
-			case 4 : DeviceTypeName = "TCPConv (Bootloader)"; break;
+			case Dallatix.DeviceInfo.DEVICETYPE_AVRNETIO : DeviceTypeName = "Testboard"; break;
+			case Dallatix.DeviceInfo.DEVICETYPE_ITCHTS : DeviceTypeName = "ITC-Controller HTS"; break;
+			case Dallatix.DeviceInfo.DEVICETYPE_TCPCONV : DeviceTypeName = "TCPConv"; break;
+			case Dallatix.DeviceInfo.DEVICETYPE_TCPCONVBOOT : DeviceTypeName = "TCPConv (Bootloader)"; break;
 			}
 			Item.Text = DeviceTypeName;
 			
@@ -93,7 +93,7 @@ namespace TCConfig
 			Item.SubItems.Add(DevInfo.MACAddress.ToString());
 			Item.SubItems.Add(DevInfo.IPAddress.ToString());
 			
-			if (DevInfo.DeviceType==3) // TCPConv
+			if (DevInfo.DeviceType==Dallatix.DeviceInfo.DEVICETYPE_TCPCONV)
 			{
 				try
 				{
@@ -165,11 +165,11 @@ namespace TCConfig
 				switch (Telegram.RequestCode)
 				{
 				// Request codes match those sent: 0 restart, 1 identify, 2 set configuration.
-				case 0 : // firmware restart
+				case Dallatix.Message.RequestCodes.RESTART : // firmware restart
 					Log.WriteLine("Device is restarting.");
 					break;
 
-				case 1 : // identify
+				case Dallatix.Message.RequestCodes.GET_CONFIG : // identify
 				{
 					ListViewItem Item = new ListViewItem();
 					UpdateItem(Item,Telegram.Data);
@@ -189,7 +189,7 @@ namespace TCConfig
 					break;
 				}
 					
-				case 2 : // set configuration
+				case Dallatix.Message.RequestCodes.SET_CONFIG : // set configuration
 					Log.WriteLine("Configuration has been written to device.");
 					break;
 
@@ -217,7 +217,7 @@ namespace TCConfig
 					TelegramReader.Rewind();
 					Dallatix.DeviceInfo DevInfo     = new Dallatix.DeviceInfo(TelegramReader);
 					
-					if (DevInfo.DeviceType==3) // TCPConv
+					if (DevInfo.DeviceType==Dallatix.DeviceInfo.DEVICETYPE_TCPCONV)
 					{
 						TelegramReader.Rewind();
 						Dallatix.TCPConvConfig TCPConvConfig  = new Dallatix.TCPConvConfig(TelegramReader);
@@ -239,7 +239,7 @@ namespace TCConfig
 						return;
 					}
 
-					if (DevInfo.DeviceType==4) // TCPConv boot loader
+					if (DevInfo.DeviceType==Dallatix.DeviceInfo.DEVICETYPE_TCPCONVBOOT)
 					{
 						btSetup           .Enabled = false;
 						btUpdateFirmware  .Enabled = true;
@@ -287,7 +287,7 @@ namespace TCConfig
 		{
 			if ((SearchTicks==0) || (BroadcastMessenger==null)) return;
 
-			BroadcastMessenger.TX(new Dallatix.Telegram(1));
+			BroadcastMessenger.TX(new Dallatix.Telegram(Dallatix.Message.RequestCodes.GET_CONFIG));
 
 			SearchTicks -= 1;
 		}
@@ -429,7 +429,7 @@ namespace TCConfig
 				
 				// send restart telegram
 				Dallatix.UDPMessenger Messenger = new Dallatix.UDPMessenger(Port,DeviceInfo.MACAddress);
-				Messenger.TX(new Dallatix.Telegram(0));
+				Messenger.TX(new Dallatix.Telegram(Dallatix.Message.RequestCodes.RESTART));
 				
 				// The restarting device is dropped from the list and found again by the new
 				// search.
@@ -471,7 +471,7 @@ namespace TCConfig
 
 				// A running TCPConv is first switched into its boot loader; a device already in
 				// the boot loader (type 4) skips straight to writing.
-				if (DeviceInfo.DeviceType==3) // TCPConv
+				if (DeviceInfo.DeviceType==Dallatix.DeviceInfo.DEVICETYPE_TCPCONV)
 				{
 				
 					// connect device
@@ -500,17 +500,17 @@ namespace TCConfig
 					// these replies.
 					for (int Loop=4;(Loop>0) && !Ready;Loop-=1) 
 					{
-						Messenger.TX(new Dallatix.Telegram(1));
+						Messenger.TX(new Dallatix.Telegram(Dallatix.Message.RequestCodes.GET_CONFIG));
 						for (int Tries=200;(Tries>0) && !Ready;Tries-=1) 
 						{
 							Thread.Sleep(10);
 							Dallatix.Telegram Response = Messenger.RX(); 
-							if ((Response!=null) && (Response.RequestCode==1)) 
+							if ((Response!=null) && (Response.RequestCode==Dallatix.Message.RequestCodes.GET_CONFIG)) 
 							{
 								// DeviceInfo is replaced by the reply, so the type check below
 								// sees the boot loader.
 								DeviceInfo = new Dallatix.DeviceInfo(new Dallatix.BitStreamReader(Response.Data));
-								if (DeviceInfo.DeviceType==4) Ready = true;
+								if (DeviceInfo.DeviceType==Dallatix.DeviceInfo.DEVICETYPE_TCPCONVBOOT) Ready = true;
 							}
 						}
 					}
@@ -519,7 +519,7 @@ namespace TCConfig
 				}
 
 				// check device penality
-				if (DeviceInfo.DeviceType!=4)
+				if (DeviceInfo.DeviceType!=Dallatix.DeviceInfo.DEVICETYPE_TCPCONVBOOT)
 				{
 					throw new ApplicationException("No valid device found for firmware update");
 				}
@@ -556,7 +556,7 @@ namespace TCConfig
 				lvDevices.Items.Remove(Item);
 				
 				Dallatix.Programmer Programmer = new Dallatix.Programmer(new Dallatix.UDPConnector(Port,DeviceInfo.MACAddress));
-				if (DeviceInfo.DeviceType==3) // TCPConv
+				if (DeviceInfo.DeviceType==Dallatix.DeviceInfo.DEVICETYPE_TCPCONV)
 				{
 					Log.Write("Starting boot loader: ");
 					Programmer.Conn.Connect();
