@@ -84,9 +84,11 @@ namespace Dallatix {
 			for (uint Addr = Image.Code.StartAddress; Addr <= Image.Code.EndAddress; Addr += 512) {
 				Boolean BlockFound = false;
 				for (uint i = 0; i < 512; i++) {
-					uint Byte = Image.Code.GetValueDefault(Addr + i, 0xFF);
-					if (Image.Code.TestValue(Addr + i)) {
+					uint Byte;
+					if (Image.Code.GetValue(Addr + i, out Byte)) {
 						BlockFound = true;
+					} else {
+						Byte = 0xFF;
 					}
 					BlockData[i] = (byte)Byte;
 				}
